@@ -5,6 +5,12 @@ public class Splash_Script : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
+		Invoke ("LoadMenu", 3);
+	}
+
+	void LoadMenu ()
+	{
+		Application.LoadLevel ("Menu");
 	}
 	
 	// Update is called once per frame
