@@ -244,11 +244,11 @@ public class LevelComplete : MonoBehaviour {
 			}
 			else if (MainMenu.Level == 5) 
 			{
-				// Levels 5 and 6 both pass car 3 to car 4 at this spot.
+				// Level 5 passes car 20 to car 4 at this spot.
 				obj.gameObject.SetActive (false);
-				gamemanager.car [3].GetComponent<RCCCarControllerV2> ().canControl = false;
-				gamemanager.car[3].GetComponent<RCCCarControllerV2>().runEngineAtAwake = false;
-				gamemanager.car[3].GetComponent<RCCCarControllerV2>().engineRunning = false;
+				gamemanager.car [20].GetComponent<RCCCarControllerV2> ().canControl = false;
+				gamemanager.car[20].GetComponent<RCCCarControllerV2>().runEngineAtAwake = false;
+				gamemanager.car[20].GetComponent<RCCCarControllerV2>().engineRunning = false;
 				RCCCarCamera rcccar = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
 				rcccar.playerCar = gamemanager.car [4].transform;
 				gamemanager.car [4].GetComponent<RCCCarControllerV2> ().canControl = true;

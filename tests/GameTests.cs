@@ -180,6 +180,7 @@ public class GameTests {
 	[Theory]
 	[InlineData (1, false, 0, 1)]
 	[InlineData (3, false, 13, 8)]
+	[InlineData (5, true, 21, 20, 4)]
 	[InlineData (6, true, 2, 3, 4)]
 	[InlineData (7, true, 14, 9, 11)]
 	[InlineData (8, true, 14, 22, 23)]
