@@ -184,11 +184,19 @@ public class MainMenu : MonoBehaviour {
 
 	public void removeAdds() 
     {
-
+		if (Store.Purchase ("removeAdds")) 
+		{
+			PlayerPrefs.SetInt ("Adds", 1);
+			_removeAdds.SetActive (false);
+		}
     }
     public void unlockLevels()
     {
-
+		if (Store.Purchase ("unlockLevels")) 
+		{
+			PlayerPrefs.SetInt ("levels", 20);
+			_unlockLevels.SetActive (false);
+		}
     }
 
 }

@@ -14,6 +14,7 @@ public class GameTests {
 		PlayerPrefs.DeleteAll ();
 		GamePlay.isnext = false;
 		Time.timeScale = 1;
+		Store.paid = false;
 	}
 
 	// Loads the scene (none: the one loaded stays), types the commands and returns what was printed.
@@ -255,5 +256,29 @@ public class GameTests {
 		Assert.False (Menu.MenuPenal.activeSelf);
 		Assert.True (Level (2).interactable);
 		Assert.False (Level (3).interactable);
+	}
+
+	[Fact]
+	public void UnpaidPurchasesChangeNothing ()
+	{
+		string output = Play ("Menu", "press MainMenu removeAdds", "press MainMenu unlockLevels");
+		Assert.Contains ("store: removeAdds unpaid", output);
+		Assert.Contains ("store: unlockLevels unpaid", output);
+		Assert.False (PlayerPrefs.HasKey ("Adds"));
+		Assert.Equal (1, PlayerPrefs.GetInt ("levels"));
+		Assert.True (Menu._removeAdds.activeSelf);
+		Assert.True (Menu._unlockLevels.activeSelf);
+	}
+
+	[Fact]
+	public void PaidPurchasesRemoveAdsAndUnlockAllLevels ()
+	{
+		Store.paid = true;
+		Play ("Menu", "press MainMenu removeAdds", "press MainMenu unlockLevels");
+		Assert.Equal (1, PlayerPrefs.GetInt ("Adds"));
+		Assert.False (Menu._removeAdds.activeSelf);
+		Assert.False (Menu._unlockLevels.activeSelf);
+		Assert.DoesNotContain ("ad request", Play (null, "press MainMenu Buttons play"));
+		Assert.True (Level (20).interactable);
 	}
 }
