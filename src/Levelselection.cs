@@ -15,9 +15,9 @@ public class Levelselection : MonoBehaviour {
 	void Start () 
 	{
 		// With no saved key this returns 0 and nothing unlocks. MainMenu.Start writes 1 on first
-		// run. A value larger than the button list throws.
+		// run. A value larger than the button list unlocks every button.
 		unlockedLevels = PlayerPrefs.GetInt ("levels");
-		for (int i = 0; i < unlockedLevels; i++) 
+		for (int i = 0; i < unlockedLevels && i < LevelsToUnlock.Count; i++) 
 		{
 			LevelsToUnlock[i].GetComponent <Button> ().interactable = true;
 		}
