@@ -50,10 +50,10 @@ public class LevelComplete : MonoBehaviour {
 				gamemanager.car[0].GetComponent<RCCCarControllerV2>().engineRunning = false;
 				// The camera is looked up by the MainCamera tag on every handover. A scene without
 				// that tag or without RCCCarCamera fails here.
-				RCCCarCamera rcccar = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
+				RCCCarCamera carCamera = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
 				// Camera target and control move to the next car together, so the player always
 				// drives the car being followed.
-				rcccar.playerCar = gamemanager.car [1].transform;
+				carCamera.playerCar = gamemanager.car [1].transform;
 				gamemanager.car [1].GetComponent<RCCCarControllerV2> ().canControl = true;
 				// KillOrStartEngine toggles the engine of the new car, which assumes it starts
 				// with the engine off.
@@ -68,8 +68,8 @@ public class LevelComplete : MonoBehaviour {
 				gamemanager.car [21].GetComponent<RCCCarControllerV2> ().canControl = false;
 				gamemanager.car[21].GetComponent<RCCCarControllerV2>().runEngineAtAwake = false;
 				gamemanager.car[21].GetComponent<RCCCarControllerV2>().engineRunning = false;
-				RCCCarCamera rcccar = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
-				rcccar.playerCar = gamemanager.car [20].transform;
+				RCCCarCamera carCamera = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
+				carCamera.playerCar = gamemanager.car [20].transform;
 				obj.gameObject.SetActive (false);
 				gamemanager.car [20].GetComponent<RCCCarControllerV2> ().canControl = true;
 				gamemanager.car [20].GetComponent<RCCCarControllerV2> ().KillOrStartEngine ();
@@ -81,8 +81,8 @@ public class LevelComplete : MonoBehaviour {
 				gamemanager.car [14].GetComponent<RCCCarControllerV2> ().canControl = false;
 				gamemanager.car[14].GetComponent<RCCCarControllerV2>().runEngineAtAwake = false;
 				gamemanager.car[14].GetComponent<RCCCarControllerV2>().engineRunning = false;
-				RCCCarCamera rcccar = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
-				rcccar.playerCar = gamemanager.car [22].transform;
+				RCCCarCamera carCamera = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
+				carCamera.playerCar = gamemanager.car [22].transform;
 				obj.gameObject.SetActive (false);
 				gamemanager.car [22].GetComponent<RCCCarControllerV2> ().canControl = true;
 				gamemanager.car [22].GetComponent<RCCCarControllerV2> ().KillOrStartEngine ();
@@ -94,8 +94,8 @@ public class LevelComplete : MonoBehaviour {
 				gamemanager.car [24].GetComponent<RCCCarControllerV2> ().canControl = false;
 				gamemanager.car[24].GetComponent<RCCCarControllerV2>().runEngineAtAwake = false;
 				gamemanager.car[24].GetComponent<RCCCarControllerV2>().engineRunning = false;
-				RCCCarCamera rcccar = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
-				rcccar.playerCar = gamemanager.car [25].transform;
+				RCCCarCamera carCamera = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
+				carCamera.playerCar = gamemanager.car [25].transform;
 				obj.gameObject.SetActive (false);
 				gamemanager.car [25].GetComponent<RCCCarControllerV2> ().canControl = true;
 				gamemanager.car [25].GetComponent<RCCCarControllerV2> ().KillOrStartEngine ();
@@ -108,8 +108,8 @@ public class LevelComplete : MonoBehaviour {
 				gamemanager.car [2].GetComponent<RCCCarControllerV2> ().canControl = false;
 				gamemanager.car[2].GetComponent<RCCCarControllerV2>().runEngineAtAwake = false;
 				gamemanager.car[2].GetComponent<RCCCarControllerV2>().engineRunning = false;
-				RCCCarCamera rcccar = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
-				rcccar.playerCar = gamemanager.car [3].transform;
+				RCCCarCamera carCamera = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
+				carCamera.playerCar = gamemanager.car [3].transform;
 				obj.gameObject.SetActive (false);
 				gamemanager.car [3].GetComponent<RCCCarControllerV2> ().canControl = true;
 				gamemanager.car [3].GetComponent<RCCCarControllerV2> ().KillOrStartEngine ();
@@ -121,8 +121,8 @@ public class LevelComplete : MonoBehaviour {
 				gamemanager.car [13].GetComponent<RCCCarControllerV2> ().canControl = false;
 				gamemanager.car[13].GetComponent<RCCCarControllerV2>().runEngineAtAwake = false;
 				gamemanager.car[13].GetComponent<RCCCarControllerV2>().engineRunning = false;
-				RCCCarCamera rcccar = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
-				rcccar.playerCar = gamemanager.car [8].transform;
+				RCCCarCamera carCamera = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
+				carCamera.playerCar = gamemanager.car [8].transform;
 				gamemanager.car [8].GetComponent<RCCCarControllerV2> ().canControl = true;
 				gamemanager.car [8].GetComponent<RCCCarControllerV2> ().KillOrStartEngine ();
 				Invoke ("Parking2", 2);
@@ -133,8 +133,8 @@ public class LevelComplete : MonoBehaviour {
 				gamemanager.car [14].GetComponent<RCCCarControllerV2> ().canControl = false;
 				gamemanager.car[14].GetComponent<RCCCarControllerV2>().runEngineAtAwake = false;
 				gamemanager.car[14].GetComponent<RCCCarControllerV2>().engineRunning = false;
-				RCCCarCamera rcccar = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
-				rcccar.playerCar = gamemanager.car [9].transform;
+				RCCCarCamera carCamera = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
+				carCamera.playerCar = gamemanager.car [9].transform;
 				gamemanager.car [9].GetComponent<RCCCarControllerV2> ().canControl = true;
 				gamemanager.car [9].GetComponent<RCCCarControllerV2> ().KillOrStartEngine ();
 				Invoke ("Parking2", 2);
@@ -145,8 +145,8 @@ public class LevelComplete : MonoBehaviour {
 				gamemanager.car [5].GetComponent<RCCCarControllerV2> ().canControl = false;
 				gamemanager.car[5].GetComponent<RCCCarControllerV2>().runEngineAtAwake = false;
 				gamemanager.car[5].GetComponent<RCCCarControllerV2>().engineRunning = false;
-				RCCCarCamera rcccar = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
-				rcccar.playerCar = gamemanager.car [6].transform;
+				RCCCarCamera carCamera = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
+				carCamera.playerCar = gamemanager.car [6].transform;
 				gamemanager.car [6].GetComponent<RCCCarControllerV2> ().canControl = true;
 				gamemanager.car [6].GetComponent<RCCCarControllerV2> ().KillOrStartEngine ();	
 				Invoke ("Parking2", 2);
@@ -157,8 +157,8 @@ public class LevelComplete : MonoBehaviour {
 				gamemanager.car [27].GetComponent<RCCCarControllerV2> ().canControl = false;
 				gamemanager.car[27].GetComponent<RCCCarControllerV2>().runEngineAtAwake = false;
 				gamemanager.car[27].GetComponent<RCCCarControllerV2>().engineRunning = false;
-				RCCCarCamera rcccar = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
-				rcccar.playerCar = gamemanager.car [28].transform;
+				RCCCarCamera carCamera = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
+				carCamera.playerCar = gamemanager.car [28].transform;
 				gamemanager.car [28].GetComponent<RCCCarControllerV2> ().canControl = true;
 				gamemanager.car [28].GetComponent<RCCCarControllerV2> ().KillOrStartEngine ();	
                 Invoke ("Parking2", 2);
@@ -169,8 +169,8 @@ public class LevelComplete : MonoBehaviour {
 				gamemanager.car [30].GetComponent<RCCCarControllerV2> ().canControl = false;
 				gamemanager.car[30].GetComponent<RCCCarControllerV2>().runEngineAtAwake = false;
 				gamemanager.car[30].GetComponent<RCCCarControllerV2>().engineRunning = false;
-				RCCCarCamera rcccar = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
-				rcccar.playerCar = gamemanager.car [31].transform;
+				RCCCarCamera carCamera = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
+				carCamera.playerCar = gamemanager.car [31].transform;
 				gamemanager.car [31].GetComponent<RCCCarControllerV2> ().canControl = true;
 				gamemanager.car [31].GetComponent<RCCCarControllerV2> ().KillOrStartEngine ();
                 Invoke ("Parking2", 2);
@@ -181,8 +181,8 @@ public class LevelComplete : MonoBehaviour {
 				gamemanager.car [33].GetComponent<RCCCarControllerV2> ().canControl = false;
 				gamemanager.car[33].GetComponent<RCCCarControllerV2>().runEngineAtAwake = false;
 				gamemanager.car[33].GetComponent<RCCCarControllerV2>().engineRunning = false;
-				RCCCarCamera rcccar = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
-				rcccar.playerCar = gamemanager.car [34].transform;
+				RCCCarCamera carCamera = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
+				carCamera.playerCar = gamemanager.car [34].transform;
 				gamemanager.car [34].GetComponent<RCCCarControllerV2> ().canControl = true;
 				gamemanager.car [34].GetComponent<RCCCarControllerV2> ().KillOrStartEngine ();
                 Invoke ("Parking2", 2);
@@ -193,8 +193,8 @@ public class LevelComplete : MonoBehaviour {
 				gamemanager.car [36].GetComponent<RCCCarControllerV2> ().canControl = false;
 				gamemanager.car[36].GetComponent<RCCCarControllerV2>().runEngineAtAwake = false;
 				gamemanager.car[36].GetComponent<RCCCarControllerV2>().engineRunning = false;
-				RCCCarCamera rcccar = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
-				rcccar.playerCar = gamemanager.car [37].transform;
+				RCCCarCamera carCamera = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
+				carCamera.playerCar = gamemanager.car [37].transform;
 				gamemanager.car [37].GetComponent<RCCCarControllerV2> ().canControl = true;
 				gamemanager.car [37].GetComponent<RCCCarControllerV2> ().KillOrStartEngine ();
                 Invoke ("Parking3", 2);
@@ -206,8 +206,8 @@ public class LevelComplete : MonoBehaviour {
 				gamemanager.car [38].GetComponent<RCCCarControllerV2> ().canControl = false;
 				gamemanager.car[38].GetComponent<RCCCarControllerV2>().runEngineAtAwake = false;
 				gamemanager.car[38].GetComponent<RCCCarControllerV2>().engineRunning = false;
-				RCCCarCamera rcccar = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
-				rcccar.playerCar = gamemanager.car [39].transform;
+				RCCCarCamera carCamera = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
+				carCamera.playerCar = gamemanager.car [39].transform;
 				gamemanager.car [39].GetComponent<RCCCarControllerV2> ().canControl = true;
 				gamemanager.car [39].GetComponent<RCCCarControllerV2> ().KillOrStartEngine ();
                 Invoke ("Parking3", 2);
@@ -219,8 +219,8 @@ public class LevelComplete : MonoBehaviour {
 				gamemanager.car [40].GetComponent<RCCCarControllerV2> ().canControl = false;
 				gamemanager.car[40].GetComponent<RCCCarControllerV2>().runEngineAtAwake = false;
 				gamemanager.car[40].GetComponent<RCCCarControllerV2>().engineRunning = false;
-				RCCCarCamera rcccar = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
-				rcccar.playerCar = gamemanager.car [41].transform;
+				RCCCarCamera carCamera = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
+				carCamera.playerCar = gamemanager.car [41].transform;
 				gamemanager.car [41].GetComponent<RCCCarControllerV2> ().canControl = true;
 				gamemanager.car [41].GetComponent<RCCCarControllerV2> ().KillOrStartEngine ();
                 Invoke ("Parking3", 2);
@@ -249,8 +249,8 @@ public class LevelComplete : MonoBehaviour {
 				gamemanager.car [20].GetComponent<RCCCarControllerV2> ().canControl = false;
 				gamemanager.car[20].GetComponent<RCCCarControllerV2>().runEngineAtAwake = false;
 				gamemanager.car[20].GetComponent<RCCCarControllerV2>().engineRunning = false;
-				RCCCarCamera rcccar = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
-				rcccar.playerCar = gamemanager.car [4].transform;
+				RCCCarCamera carCamera = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
+				carCamera.playerCar = gamemanager.car [4].transform;
 				gamemanager.car [4].GetComponent<RCCCarControllerV2> ().canControl = true;
 				gamemanager.car [4].GetComponent<RCCCarControllerV2> ().KillOrStartEngine ();
 				// Some levels show parking3 at once while others delay it 2 seconds through
@@ -264,8 +264,8 @@ public class LevelComplete : MonoBehaviour {
 				gamemanager.car [3].GetComponent<RCCCarControllerV2> ().canControl = false;
 				gamemanager.car[3].GetComponent<RCCCarControllerV2>().runEngineAtAwake = false;
 				gamemanager.car[3].GetComponent<RCCCarControllerV2>().engineRunning = false;
-				RCCCarCamera rcccar = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
-				rcccar.playerCar = gamemanager.car [4].transform;
+				RCCCarCamera carCamera = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
+				carCamera.playerCar = gamemanager.car [4].transform;
 				obj.gameObject.SetActive (false);
 				gamemanager.car [4].GetComponent<RCCCarControllerV2> ().canControl = true;
 				gamemanager.car [4].GetComponent<RCCCarControllerV2> ().KillOrStartEngine ();
@@ -278,8 +278,8 @@ public class LevelComplete : MonoBehaviour {
 				gamemanager.car [9].GetComponent<RCCCarControllerV2> ().canControl = false;
 				gamemanager.car[9].GetComponent<RCCCarControllerV2>().runEngineAtAwake = false;
 				gamemanager.car[9].GetComponent<RCCCarControllerV2>().engineRunning = false;
-				RCCCarCamera rcccar = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
-				rcccar.playerCar = gamemanager.car [11].transform;
+				RCCCarCamera carCamera = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
+				carCamera.playerCar = gamemanager.car [11].transform;
 				gamemanager.car [11].GetComponent<RCCCarControllerV2> ().canControl = true;
 				gamemanager.car [11].GetComponent<RCCCarControllerV2> ().KillOrStartEngine ();
 				parking3.SetActive (true);
@@ -291,8 +291,8 @@ public class LevelComplete : MonoBehaviour {
 				gamemanager.car [22].GetComponent<RCCCarControllerV2> ().canControl = false;
 				gamemanager.car[22].GetComponent<RCCCarControllerV2>().runEngineAtAwake = false;
 				gamemanager.car[22].GetComponent<RCCCarControllerV2>().engineRunning = false;
-				RCCCarCamera rcccar = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
-				rcccar.playerCar = gamemanager.car [23].transform;
+				RCCCarCamera carCamera = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
+				carCamera.playerCar = gamemanager.car [23].transform;
 				gamemanager.car [23].GetComponent<RCCCarControllerV2> ().canControl = true;
 				gamemanager.car [23].GetComponent<RCCCarControllerV2> ().KillOrStartEngine ();
 				parking3.SetActive (true);
@@ -304,8 +304,8 @@ public class LevelComplete : MonoBehaviour {
 				gamemanager.car [6].GetComponent<RCCCarControllerV2> ().canControl = false;
 				gamemanager.car[6].GetComponent<RCCCarControllerV2>().runEngineAtAwake = false;
 				gamemanager.car[6].GetComponent<RCCCarControllerV2>().engineRunning = false;
-				RCCCarCamera rcccar = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
-				rcccar.playerCar = gamemanager.car [7].transform;
+				RCCCarCamera carCamera = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
+				carCamera.playerCar = gamemanager.car [7].transform;
 				gamemanager.car [7].GetComponent<RCCCarControllerV2> ().canControl = true;
 				gamemanager.car [7].GetComponent<RCCCarControllerV2> ().KillOrStartEngine ();	
                 parking3.SetActive(true);
@@ -317,8 +317,8 @@ public class LevelComplete : MonoBehaviour {
 				gamemanager.car [25].GetComponent<RCCCarControllerV2> ().canControl = false;
 				gamemanager.car[25].GetComponent<RCCCarControllerV2>().runEngineAtAwake = false;
 				gamemanager.car[25].GetComponent<RCCCarControllerV2>().engineRunning = false;
-				RCCCarCamera rcccar = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
-				rcccar.playerCar = gamemanager.car [26].transform;
+				RCCCarCamera carCamera = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
+				carCamera.playerCar = gamemanager.car [26].transform;
 				gamemanager.car [26].GetComponent<RCCCarControllerV2> ().canControl = true;
 				gamemanager.car [26].GetComponent<RCCCarControllerV2> ().KillOrStartEngine ();	
                 // Level 10 opens the third spot without touching the ramp, so the ramp keeps
@@ -331,8 +331,8 @@ public class LevelComplete : MonoBehaviour {
 				gamemanager.car [28].GetComponent<RCCCarControllerV2> ().canControl = false;
 				gamemanager.car[28].GetComponent<RCCCarControllerV2>().runEngineAtAwake = false;
 				gamemanager.car[28].GetComponent<RCCCarControllerV2>().engineRunning = false;
-				RCCCarCamera rcccar = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
-				rcccar.playerCar = gamemanager.car [29].transform;
+				RCCCarCamera carCamera = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
+				carCamera.playerCar = gamemanager.car [29].transform;
 				gamemanager.car [29].GetComponent<RCCCarControllerV2> ().canControl = true;
 				gamemanager.car [29].GetComponent<RCCCarControllerV2> ().KillOrStartEngine ();	
                 Invoke ("Parking3", 2);
@@ -344,8 +344,8 @@ public class LevelComplete : MonoBehaviour {
 				gamemanager.car [31].GetComponent<RCCCarControllerV2> ().canControl = false;
 				gamemanager.car[31].GetComponent<RCCCarControllerV2>().runEngineAtAwake = false;
 				gamemanager.car[31].GetComponent<RCCCarControllerV2>().engineRunning = false;
-				RCCCarCamera rcccar = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
-				rcccar.playerCar = gamemanager.car [32].transform;
+				RCCCarCamera carCamera = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
+				carCamera.playerCar = gamemanager.car [32].transform;
 				gamemanager.car [32].GetComponent<RCCCarControllerV2> ().canControl = true;
 				gamemanager.car [32].GetComponent<RCCCarControllerV2> ().KillOrStartEngine ();	
                 Invoke ("Parking3", 2);
@@ -357,8 +357,8 @@ public class LevelComplete : MonoBehaviour {
 				gamemanager.car [34].GetComponent<RCCCarControllerV2> ().canControl = false;
 				gamemanager.car[34].GetComponent<RCCCarControllerV2>().runEngineAtAwake = false;
 				gamemanager.car[34].GetComponent<RCCCarControllerV2>().engineRunning = false;
-				RCCCarCamera rcccar = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
-				rcccar.playerCar = gamemanager.car [35].transform;
+				RCCCarCamera carCamera = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
+				carCamera.playerCar = gamemanager.car [35].transform;
 				gamemanager.car [35].GetComponent<RCCCarControllerV2> ().canControl = true;
 				gamemanager.car [35].GetComponent<RCCCarControllerV2> ().KillOrStartEngine ();
                 // Level 15 leaves the ramp as it is when it opens the third spot.
