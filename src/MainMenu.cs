@@ -57,7 +57,7 @@ public class MainMenu : MonoBehaviour {
 		}
 
 		// Saved music flag 0 means on, so a missing key leaves music on by default.
-		IsMusicOn = PlayerPrefs.GetInt ("music") == 0 ? true : false;
+		IsMusicOn = PlayerPrefs.GetInt ("music") == 0;
 
 		if (IsMusicOn) 
 		{
