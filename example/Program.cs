@@ -139,7 +139,7 @@ public static class Host {
 		}
 		GameManger manager = new GameObject ("GameManger").AddComponent<GameManger> ();
 		manager.car = new GameObject [42];
-		for (int i = 0; i < 42; i++)
+		for (int i = 0; i < manager.car.Length; i++)
 		{
 			manager.car [i] = new GameObject ("car" + i);
 			manager.car [i].AddComponent<RCCCarControllerV2> ();

@@ -50,7 +50,7 @@ public class GameTests {
 
 	static int[] Controlled ()
 	{
-		return Enumerable.Range (0, 42).Where (i => Car (i).canControl).ToArray ();
+		return Enumerable.Range (0, MonoBehaviour.FindObjectOfType<GameManger> ().car.Length).Where (i => Car (i).canControl).ToArray ();
 	}
 
 	static GameObject Panel
